@@ -38,10 +38,10 @@ public class TankShooter : MonoBehaviour
 			//and then adding forward force based on shellforce in the data script
 			//attached to the tank with a 0 rotation before placement into the
 			//created bullet as a component to modify and not a game object variable
-			Vector3 bulletWidth;
-			bulletWidth = data.tf.position;
-			bulletWidth += data.tf.forward;
-			GameObject temp = Instantiate (pfBullet, bulletWidth, Quaternion.identity) as GameObject;
+			Vector3 bulletPosition;
+			bulletPosition = data.tf.position;
+			bulletPosition += data.tf.forward;
+			GameObject temp = Instantiate (pfBullet, bulletPosition, Quaternion.identity) as GameObject;
 			Rigidbody rb = temp.GetComponent<Rigidbody> ();
 			rb.AddForce (data.tf.forward * data.shellForce);
 			timeRemaining = data.fireRate;
